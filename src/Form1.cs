@@ -1505,9 +1505,9 @@ namespace Robo_Vis
 
 
                 string way_act_picture = openFD.FileName;
-                // Keeps everything up to and including the last backslash, so the directory path
-                // keeps its trailing separator.
-                path = openFD.FileName.Remove(openFD.FileName.LastIndexOf("\\") + 1);
+                // Keeps everything up to and including the last directory separator, so the
+                // directory path keeps its trailing separator.
+                path = openFD.FileName.Remove(openFD.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 next_picture_name = openFD.SafeFileName;
                 get_next_picture_name();
                 pictureBoxL.Image = Bitmap.FromFile(way_act_picture);
@@ -1529,7 +1529,7 @@ namespace Robo_Vis
             {
                 // Only the folder of the chosen file is used; files are named from the current
                 // image name plus the stage suffix.
-                string path = saveFD.FileName.Remove(saveFD.FileName.LastIndexOf("\\") + 1);
+                string path = saveFD.FileName.Remove(saveFD.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
                 if (pictureBoxL.Image != null) pictureBoxL.Image.Save((path + act_picture_name + "_1_orig.bmp"));
                 if (bmp_horizon != null) bmp_horizon.Save((path + act_picture_name + "_2_horizont.bmp"));

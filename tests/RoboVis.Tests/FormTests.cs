@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,6 +28,49 @@ namespace Robo_Vis.Tests
         T Find<T>(string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        void Menu(string name)
+        {
+            ((ToolStripMenuItem)form.MainMenuStrip.Items["fileToolStripMenuItem"]).DropDownItems[name].PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks the menu item and answers its file dialog as a user typing the full path would.
+        /// </summary>
+        void Menu(string name, string file)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            Menu(name);
+            timer.Dispose();
+        }
+
+        /// <summary>
+        /// Loads img0041 (a straight road) from the frames' folder and initializes on it.
+        /// </summary>
+        void Load_and_Initialize()
+        {
+            Menu("LoadPicture_ToolStripMenuItem", Frame("img0041.jpg", 0));
+            Click("butt_initialize");
+        }
+
+        /// <summary>
+        /// img0042 bends to the right, img0043 to the left, img0044 is grass only.
+        /// </summary>
+        void Following_frames()
+        {
+            Frame("img0042.jpg", 120);
+            Frame("img0043.jpg", -120);
+            Frame("img0044.jpg", null);
         }
 
         void Click(string name)
@@ -103,9 +147,46 @@ namespace Robo_Vis.Tests
         }
 
         [Fact]
+        public void Load_Picture_shows_the_chosen_frame()
+        {
+            Menu("LoadPicture_ToolStripMenuItem", Frame("img0041.jpg", 0));
+            Assert.Equal(new Size(320, 240), Find<PictureBox>("pictureBoxL").Image.Size);
+        }
+
+        [Fact]
+        public void Next_Image_follows_the_road_through_the_folder()
+        {
+            Following_frames();
+            Load_and_Initialize();
+            Click("button1");
+            Assert.Equal("Name: img0042", Find<Label>("label2").Text);
+            Assert.True(double.Parse(Find<Label>("label3").Text.Substring(7)) > 0);
+            Assert.True(Red_Pixels(new Size(320, 188)) > 0);
+            Click("button1");
+            Assert.True(double.Parse(Find<Label>("label3").Text.Substring(7)) < 0);
+            Click("button1");
+            Assert.Equal("Name: img0044", Find<Label>("label2").Text);
+            Assert.Equal("Angle: NaN", Find<Label>("label3").Text);
+        }
+
+        [Fact]
+        public void Save_Picture_writes_the_six_stages_into_the_chosen_folder()
+        {
+            Following_frames();
+            Load_and_Initialize();
+            Click("button1");
+            Click("button1");
+            Click("button1");
+            string saved = Directory.CreateDirectory(Path.Combine(dir, "saved")).FullName;
+            Menu("savePictureToolStripMenuItem", Path.Combine(saved, "stages.bmp"));
+            Assert.Equal(new[] { "_1_orig", "_2_horizont", "_3_c1c2c3", "_4_segm", "_5_post", "_6_direc" }.Select(s => "img0044" + s + ".bmp"),
+                Directory.GetFiles(saved).Select(Path.GetFileName).OrderBy(f => f));
+        }
+
+        [Fact]
         public void Exit_disposes_the_form()
         {
-            ((ToolStripMenuItem)form.MainMenuStrip.Items["fileToolStripMenuItem"]).DropDownItems["Exit_ToolStripMenuItem"].PerformClick();
+            Menu("Exit_ToolStripMenuItem");
             Assert.True(form.IsDisposed);
         }
 
