@@ -478,7 +478,7 @@ namespace Robo_Vis
 
                 label1.Text = "elapsed time: " + tall.TotalMilliseconds.ToString();
                 bmp_robot_actual_picture = CreateBitmapFromBitArray(BA_act_pict_segmented, w, h);
-                bmp_robot_actual_picture = Draw_Angle_Lockbits(bmp_robot_actual_picture, ell);
+                if (ell < 1000) bmp_robot_actual_picture = Draw_Angle_Lockbits(bmp_robot_actual_picture, ell);
                 pictureBoxP.Image = bmp_robot_actual_picture;
             }
             // output: memory bitmap

@@ -184,6 +184,28 @@ namespace Robo_Vis.Tests
         }
 
         [Fact]
+        public void Initialize_without_road_draws_no_direction()
+        {
+            Find<PictureBox>("pictureBoxL").Image = Image.FromFile(Frame("img0041.jpg", 140, 140));
+            Click("butt_initialize");
+            Assert.Equal(0, Red_Pixels(new Size(320, 188)));
+        }
+
+        [Fact]
+        public void All_initializes_on_the_next_two_frames()
+        {
+            Following_frames();
+            Menu("LoadPicture_ToolStripMenuItem", Frame("img0041.jpg", 0));
+            Click("button2");
+            Red_Pixels(new Size(320, 188));
+            Bitmap bmp = (Bitmap)Find<PictureBox>("pictureBoxP").Image;
+            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(30, 20).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(290, 20).ToArgb());
+            Click("button1");
+            Assert.Equal("Name: img0044", Find<Label>("label2").Text);
+        }
+
+        [Fact]
         public void Exit_disposes_the_form()
         {
             Menu("Exit_ToolStripMenuItem");
