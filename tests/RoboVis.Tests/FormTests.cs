@@ -167,6 +167,10 @@ namespace Robo_Vis.Tests
             Click("button1");
             Assert.Equal("Name: img0044", Find<Label>("label2").Text);
             Assert.Equal("Angle: NaN", Find<Label>("label3").Text);
+            // the grass-only frame keeps the reference colour, so the road is found again after it
+            Frame("img0045.jpg", 0);
+            Click("button1");
+            Assert.True(Red_Pixels(new Size(320, 188)) > 0);
         }
 
         [Fact]
