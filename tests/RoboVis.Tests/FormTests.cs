@@ -126,6 +126,11 @@ namespace Robo_Vis.Tests
             return red;
         }
 
+        int Pixel(int x, int y)
+        {
+            return ((Bitmap)Find<PictureBox>("pictureBoxP").Image).GetPixel(x, y).ToArgb();
+        }
+
         [Fact]
         public void Start_shows_the_main_window()
         {
@@ -140,9 +145,8 @@ namespace Robo_Vis.Tests
             Find<PictureBox>("pictureBoxL").Image = Image.FromFile(Frame("img0041.jpg", 0));
             Click("butt_initialize");
             Assert.True(Red_Pixels(new Size(320, 188)) > 0);
-            Bitmap bmp = (Bitmap)Find<PictureBox>("pictureBoxP").Image;
-            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(100, 170).ToArgb());
-            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(10, 10).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), Pixel(100, 170));
+            Assert.Equal(Color.Black.ToArgb(), Pixel(10, 10));
             Assert.StartsWith("elapsed time: ", Find<Label>("label1").Text);
         }
 
@@ -202,9 +206,8 @@ namespace Robo_Vis.Tests
             Menu("LoadPicture_ToolStripMenuItem", Frame("img0041.jpg", 0));
             Click("button2");
             Red_Pixels(new Size(320, 188));
-            Bitmap bmp = (Bitmap)Find<PictureBox>("pictureBoxP").Image;
-            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(30, 20).ToArgb());
-            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(290, 20).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), Pixel(30, 20));
+            Assert.Equal(Color.Black.ToArgb(), Pixel(290, 20));
             Click("button1");
             Assert.Equal("Name: img0044", Find<Label>("label2").Text);
         }
@@ -222,9 +225,8 @@ namespace Robo_Vis.Tests
             Find<PictureBox>("pictureBoxL").Image = Image.FromFile(Frame("img0041.jpg", 0));
             Click("button3");
             Assert.True(Red_Pixels(new Size(320, 240)) > 0);
-            Bitmap bmp = (Bitmap)Find<PictureBox>("pictureBoxP").Image;
-            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
-            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(159, 200).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), Pixel(0, 0));
+            Assert.Equal(Color.Red.ToArgb(), Pixel(159, 200));
         }
     }
 }
