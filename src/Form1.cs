@@ -349,6 +349,7 @@ namespace Robo_Vis
             bmp_horizon = new Bitmap(HorizontCut(bmp_robot_actual_picture, horizont));
             // Each step replaces the working bitmap, because the colour conversion writes into the
             // bitmap it is given.
+            bmp_robot_actual_picture.Dispose();
             bmp_robot_actual_picture= new Bitmap(bmp_horizon);
             int w = bmp_robot_actual_picture.Width;
             int h = bmp_robot_actual_picture.Height;
@@ -505,10 +506,9 @@ namespace Robo_Vis
             ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
            
             byte* scan0_on = (byte*)bitmapData_on.Scan0.ToPointer();
-            // Starts one full stride past the data and walks backward by 3 bytes while the mask
-            // index counts down from the last pixel. This pairing assumes stride equals width*3,
-            // meaning no row padding.
-            scan0_on += bitmapData_on.Height * bitmapData_on.Stride;
+            // Starts at the last pixel of the last row and walks backward by 3 bytes while the mask
+            // index counts down from the last pixel, stepping over each row's padding.
+            scan0_on += (bitmapData_on.Height - 1) * bitmapData_on.Stride + (width - 1) * 3;
 
             idx = height * width - 1;
 
@@ -528,6 +528,8 @@ namespace Robo_Vis
                     idx -= 1;
 
                 }
+                // move bytes to previous line
+                scan0_on -= (bitmapData_on.Stride - width * 3);
             }
            
             original.UnlockBits(bitmapData_on);
@@ -582,6 +584,8 @@ namespace Robo_Vis
                     
                     scan0 += 3;
                 }
+                // move bytes to next line
+                scan0 += (bitmapData.Stride - bitmapData.Width * 3);
             }
 
            
@@ -725,15 +729,15 @@ namespace Robo_Vis
             //setup for memory jumping to pointer
             byte* scan0 = (byte*)bmd.Scan0.ToPointer();
 
-            for (ushort y = 0; y < width; y++)
+            for (ushort y = 0; y < height; y++)
             {
-                for (ushort x = 0; x < height; x++)
+                for (ushort x = 0; x < width; x++)
                 {
                     // get actual RGB values
                     if (*scan0 == 255)//red
                     {
                         //setup perfect ba_perfectvector with the indexes from width row*size of act. row+dist from the start of that row in fcess
-                        ba_perfect[x * width + y] = true;
+                        ba_perfect[y * width + x] = true;
                     }
 
                     // move 3 bytes to next pixel
@@ -1293,17 +1297,17 @@ namespace Robo_Vis
             int delta;
             //setup for memory jumping to pointer
             byte* scan0 = (byte*)bmd.Scan0.ToPointer();
-            // Starts one stride past the last row and steps back by half the width in pixels, so
-            // drawing begins near the bottom centre and moves upward one stride per row.
-            scan0 += (bmd.Stride * height);
-            scan0 -= (middle * 3);
-            for (int y = height - 1; y > 0; y--)
+            // Starts at the centre of the last row, so drawing begins at the bottom centre and
+            // moves upward one stride per row up to the first row.
+            scan0 += (bmd.Stride * (height - 1));
+            scan0 += (middle * 3);
+            for (int y = height - 1; y >= 0; y--)
             {
                 // Row offset grows with distance from the bottom edge; the extra 5 starts the line
-                // slightly off the centre column. Once the offset exceeds half the width the loop
+                // slightly off the centre column. Once the offset reaches half the width the loop
                 // stops, so steep angles draw only a short segment.
                 delta = (int)((y - height - 5) * Math.Tan(angle));
-                if (Math.Abs(delta) > width / 2){ delta = (int)(Math.Round(width / 2.00));break; }
+                if (Math.Abs(delta) >= width / 2){ delta = (int)(Math.Round(width / 2.00));break; }
                 scan0 -= (delta * 3);
                 //draw red   x x 
                 *scan0 = 0;
@@ -1395,11 +1399,12 @@ namespace Robo_Vis
         {
             act_picture_name = next_picture_name;
             // The name is expected to be three characters followed by digits, for example
-            // "img0041.jpg", which becomes "img0042.jpg". The number is padded to 4 digits and
-            // must fit in an Int16.
+            // "img0041.jpg", which becomes "img0042.jpg". The number is padded to 4 digits; a
+            // name whose number is missing or does not fit in an Int16 counts as 0.
             act_picture_name = act_picture_name.Remove(act_picture_name.LastIndexOf("."));
-            string act_pic_num=act_picture_name.Substring(3);
-            string next_pic_num = (Convert.ToInt16(act_pic_num) + 1).ToString();
+            string act_pic_num=act_picture_name.Substring(Math.Min(3, act_picture_name.Length));
+            Int16.TryParse(act_pic_num, out short act_pic_int);
+            string next_pic_num = (act_pic_int + 1).ToString();
             if (next_pic_num.Length == 3) next_pic_num = "0" + next_pic_num;
             else if (next_pic_num.Length == 2) next_pic_num = "00" + next_pic_num;
             else if (next_pic_num.Length == 1) next_pic_num = "000" + next_pic_num;
@@ -1531,19 +1536,19 @@ namespace Robo_Vis
                 // image name plus the stage suffix.
                 string path = saveFD.FileName.Remove(saveFD.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
-                if (pictureBoxL.Image != null) pictureBoxL.Image.Save((path + act_picture_name + "_1_orig.bmp"));
-                if (bmp_horizon != null) bmp_horizon.Save((path + act_picture_name + "_2_horizont.bmp"));
-                if (bmp_c1c2c3 != null) bmp_c1c2c3.Save((path + act_picture_name + "_3_c1c2c3.bmp"));
-                if (bmp_segmented != null) bmp_segmented.Save((path + act_picture_name + "_4_segm.bmp"));
-                if (bmp_postproc != null) bmp_postproc.Save((path + act_picture_name + "_5_post.bmp"));
-                if (pictureBoxP.Image != null) pictureBoxP.Image.Save((path + act_picture_name + "_6_direc.bmp"));
+                if (pictureBoxL.Image != null) pictureBoxL.Image.Save((path + act_picture_name + "_1_orig.bmp"), ImageFormat.Bmp);
+                if (bmp_horizon != null) bmp_horizon.Save((path + act_picture_name + "_2_horizont.bmp"), ImageFormat.Bmp);
+                if (bmp_c1c2c3 != null) bmp_c1c2c3.Save((path + act_picture_name + "_3_c1c2c3.bmp"), ImageFormat.Bmp);
+                if (bmp_segmented != null) bmp_segmented.Save((path + act_picture_name + "_4_segm.bmp"), ImageFormat.Bmp);
+                if (bmp_postproc != null) bmp_postproc.Save((path + act_picture_name + "_5_post.bmp"), ImageFormat.Bmp);
+                if (pictureBoxP.Image != null) pictureBoxP.Image.Save((path + act_picture_name + "_6_direc.bmp"), ImageFormat.Bmp);
             }
 
         }
 
         private void button1_Click_1(object sender, EventArgs e)
         {
-            if (pictureBoxL != null)
+            if (pictureBoxL.Image != null && System.IO.File.Exists(path + next_picture_name))
             {
                 pictureBoxL.Image = Bitmap.FromFile(path + next_picture_name);
                 Robot_Vision_MAIN();
@@ -1556,6 +1561,7 @@ namespace Robo_Vis
             // Runs two frames, re-initialising on each one instead of tracking across frames.
             for (int i = 1; i < 3; i++)
             {
+                if (!System.IO.File.Exists(path + next_picture_name)) break;
                 pictureBoxL.Image = Bitmap.FromFile(path + next_picture_name);
                 Initialize_Robot_Vision();
                 get_next_picture_name();

@@ -81,17 +81,17 @@ namespace Robo_Vis.Tests
         }
 
         /// <summary>
-        /// A 320x240 frame: green grass with a little noise and, unless bend is null, a grey road
+        /// A frame of 240 rows: green grass with a little noise and, unless bend is null, a brown road
         /// whose foot stands shifted by foot from the bottom centre and whose top is shifted by bend.
         /// </summary>
-        string Frame(string name, int? bend, int foot = 0)
+        string Frame(string name, int? bend, int foot = 0, int width = 320)
         {
-            Bitmap bmp = new Bitmap(320, 240, PixelFormat.Format24bppRgb);
+            Bitmap bmp = new Bitmap(width, 240, PixelFormat.Format24bppRgb);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.FromArgb(60, 140, 40));
                 if (bend != null)
-                    g.FillPolygon(Brushes.Gray, new[] { new Point(40 + foot, 240), new Point(280 + foot, 240), new Point(280 + foot, 180),
+                    g.FillPolygon(Brushes.Sienna, new[] { new Point(40 + foot, 240), new Point(280 + foot, 240), new Point(280 + foot, 180),
                         new Point(180 + bend.Value, 60), new Point(140 + bend.Value, 60), new Point(40 + foot, 180) });
             }
             Random rnd = new Random(1);
@@ -148,18 +148,26 @@ namespace Robo_Vis.Tests
             Assert.Equal(Color.White.ToArgb(), Pixel(100, 170));
             Assert.Equal(Color.Black.ToArgb(), Pixel(10, 10));
             Assert.StartsWith("elapsed time: ", Find<Label>("label1").Text);
+            // rows of 322 pixels end in padding
+            Find<PictureBox>("pictureBoxL").Image = Image.FromFile(Frame("img0041.jpg", 0, 0, 322));
+            Click("butt_initialize");
+            Assert.True(Red_Pixels(new Size(322, 188)) > 0);
+            Assert.Equal(Color.White.ToArgb(), Pixel(100, 170));
         }
 
         [Fact]
         public void Load_Picture_shows_the_chosen_frame()
         {
-            Menu("LoadPicture_ToolStripMenuItem", Frame("img0041.jpg", 0));
+            // any name loads; only Next Image needs the imgNNNN.jpg series
+            Menu("LoadPicture_ToolStripMenuItem", Frame("road.jpg", 0));
             Assert.Equal(new Size(320, 240), Find<PictureBox>("pictureBoxL").Image.Size);
         }
 
         [Fact]
         public void Next_Image_follows_the_road_through_the_folder()
         {
+            // before any frame is loaded there is no next one
+            Click("button1");
             Following_frames();
             Load_and_Initialize();
             Click("button1");
@@ -175,6 +183,15 @@ namespace Robo_Vis.Tests
             Frame("img0045.jpg", 0);
             Click("button1");
             Assert.True(Red_Pixels(new Size(320, 188)) > 0);
+            // the reference taken from a frame with padded rows still finds the road in the next one
+            Frame("img0046.jpg", 0, 0, 322);
+            Frame("img0047.jpg", 120, 0, 322);
+            Click("button1");
+            Click("button1");
+            Assert.True(double.Parse(Find<Label>("label3").Text.Substring(7)) > 0);
+            // img0047 is the last frame
+            Click("button1");
+            Assert.Equal("Name: img0047", Find<Label>("label2").Text);
         }
 
         [Fact]
@@ -210,6 +227,8 @@ namespace Robo_Vis.Tests
             Assert.Equal(Color.Black.ToArgb(), Pixel(290, 20));
             Click("button1");
             Assert.Equal("Name: img0044", Find<Label>("label2").Text);
+            // img0044 is the last frame
+            Click("button2");
         }
 
         [Fact]
@@ -227,6 +246,7 @@ namespace Robo_Vis.Tests
             Assert.True(Red_Pixels(new Size(320, 240)) > 0);
             Assert.Equal(Color.White.ToArgb(), Pixel(0, 0));
             Assert.Equal(Color.Red.ToArgb(), Pixel(159, 200));
+            Assert.Equal(Color.Red.ToArgb(), Pixel(159, 0));
         }
     }
 }
