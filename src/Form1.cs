@@ -371,15 +371,13 @@ namespace Robo_Vis
             data_segmented = Component_Labeling_2state(BA_act_pict_segmented, w, h);
             foreach (TCluster item in data_segmented)
             {
-                TCluster act_patch = item;
                 // Components smaller than the minimum have their bits flipped, so small holes are
                 // filled and small blobs are removed. Flipping can join neighbours, so labelling
                 // and removal run a second time.
-                if (act_patch.Members.Count < pix_count_minimum)
-                    foreach (Point item2 in act_patch.Members)
+                if (item.Members.Count < pix_count_minimum)
+                    foreach (Point item2 in item.Members)
                     {
-                        Point p = item2;
-                        BA_act_pict_segmented[p.Y * w + p.X] = !BA_act_pict_segmented[p.Y * w + p.X];
+                        BA_act_pict_segmented[item2.Y * w + item2.X] = !BA_act_pict_segmented[item2.Y * w + item2.X];
                     }
             }
             data_segmented.Clear();
@@ -388,21 +386,17 @@ namespace Robo_Vis
 
             foreach (TCluster item in data_segmented)
             {
-                TCluster act_patch = item;
-                if (act_patch.Members.Count < pix_count_minimum)
-                    foreach (Point item2 in act_patch.Members)
+                if (item.Members.Count < pix_count_minimum)
+                    foreach (Point item2 in item.Members)
                     {
-                        Point p = item2;
-                        BA_act_pict_segmented[p.Y * w + p.X] = !BA_act_pict_segmented[p.Y * w + p.X];
+                        BA_act_pict_segmented[item2.Y * w + item2.X] = !BA_act_pict_segmented[item2.Y * w + item2.X];
                     }
             }
 
             // Extrakce referencniho bodu
-            bytepoint3D p1;
-            p1 = Extract_Reference_Point(bmp_robot_actual_picture, BA_act_pict_segmented);
             // The reference colour drifts to the mean of the pixels accepted in this frame, which
             // tracks gradual lighting changes from image to image.
-            b3_path_reference = p1;
+            b3_path_reference = Extract_Reference_Point(bmp_robot_actual_picture, BA_act_pict_segmented);
 
             // ziskani uhlu natoceni podle prostrednich barevnych pixelu
             double ell = Direction_Extraction(BA_act_pict_segmented, w, h);
@@ -469,8 +463,7 @@ namespace Robo_Vis
                 }
 
                 
-                bytepoint3D pic_path_ref = Extract_Reference_Point(bmp_robot_actual_picture, BA_act_pict_segmented);
-                b3_path_reference = pic_path_ref;
+                b3_path_reference = Extract_Reference_Point(bmp_robot_actual_picture, BA_act_pict_segmented);
 
                 
                 double ell = Direction_Extraction(BA_act_pict_segmented, w, h);
@@ -497,7 +490,7 @@ namespace Robo_Vis
             bytepoint3D ON_path = new bytepoint3D(0, 0, 0);
             Vector3D avebytes = new Vector3D(0.0, 0.0, 0.0);
             int ebyte = 0;
-            int tbyte, idx;
+            int idx;
             int width = original.Width;
             int height = original.Height;
 
@@ -1350,9 +1343,7 @@ namespace Robo_Vis
             double[] Zangle = new double[RangleT.Length];
             double angler = 0;
             double powerI = 3;
-            double enum_stor = 0;
             double denou_stor = 0;
-            double acr_angle;
             int dt, ib, jb, bindex;
             int absoUl;
             for (int j = 0; j < height; j++)
@@ -1378,7 +1369,6 @@ namespace Robo_Vis
             }
             for (int i = 0; i < RangleT.Length; i++)
             {
-                Zangle[i]=Zangle[i];
                 // Cubing the hit counts makes the rays with the most road pixels dominate the
                 // weighted mean. Counts of 10 and 20 weigh 1000 and 8000.
                 Zangle[i] = Math.Pow(Zangle[i], powerI);
