@@ -101,7 +101,7 @@ namespace Robo_Vis
                     }
                     else
                     {
-                        throw new ArgumentException(Robo_Vis.Form1.bytepoint3D.THREE_COMPONENTS);
+                        throw new ArgumentException(THREE_COMPONENTS);
                     }
                 }
             }
@@ -115,7 +115,7 @@ namespace Robo_Vis
                         case 0: return this.B0;
                         case 1: return this.B1;
                         case 2: return this.B2;
-                        default: throw new ArgumentException(Robo_Vis.Form1.bytepoint3D.THREE_COMPONENTS, "index");
+                        default: throw new ArgumentException(THREE_COMPONENTS, "index");
                     }
                 }
                 set
@@ -125,7 +125,7 @@ namespace Robo_Vis
                         case 0: B0 = value; break;
                         case 1: B1 = value; break;
                         case 2: B2 = value; break;
-                        default: throw new ArgumentException(Robo_Vis.Form1.bytepoint3D.THREE_COMPONENTS, "index");
+                        default: throw new ArgumentException(THREE_COMPONENTS, "index");
                     }
                 }
             }
@@ -138,14 +138,14 @@ namespace Robo_Vis
             /// Fields are zeroed before the property setters run because struct constructors must
             /// assign every field before using this.
             /// </summary>
-            public bytepoint3D(byte b1, byte b2, byte b3)
+            public bytepoint3D(byte b0, byte b1, byte b2)
             {
-                b0 = 0;
+                this.b0 = 0;
                 this.b1 = 0;
                 this.b2 = 0;
-                B0 = b1;
-                B1 = b2;
-                B2 = b3;
+                B0 = b0;
+                B1 = b1;
+                B2 = b2;
             }
             public bytepoint3D(bytepoint3D b)
             {
@@ -399,18 +399,18 @@ namespace Robo_Vis
             b3_path_reference = Extract_Reference_Point(bmp_robot_actual_picture, BA_act_pict_segmented);
 
             // ziskani uhlu natoceni podle prostrednich barevnych pixelu
-            double ell = Direction_Extraction(BA_act_pict_segmented, w, h);
-            string lexa = ell.ToString();
+            double angle = Direction_Extraction(BA_act_pict_segmented, w, h);
+            string angle_text = angle.ToString();
             // Truncates the text to 7 characters for display only; the numeric value used below is
             // unchanged.
-            if (lexa.Length > 7) lexa = lexa.Remove(7);
-            label3.Text = "Angle: " + lexa;
+            if (angle_text.Length > 7) angle_text = angle_text.Remove(7);
+            label3.Text = "Angle: " + angle_text;
             
             // vykresleni usecky na bitmape
             bmp_postproc = new Bitmap(CreateBitmapFromBitArray(BA_act_pict_segmented, w, h));
             bmp_robot_actual_picture = new Bitmap(bmp_postproc);
             // NaN fails this comparison, so nothing is drawn when no path was found.
-            if (ell < 1000) bmp_robot_actual_picture = Draw_Angle_Lockbits(bmp_robot_actual_picture, ell);
+            if (angle < 1000) bmp_robot_actual_picture = Draw_Angle_Lockbits(bmp_robot_actual_picture, angle);
 
             DateTime t1 = DateTime.Now;
             TimeSpan tall = t1 - t0;
@@ -466,13 +466,13 @@ namespace Robo_Vis
                 b3_path_reference = Extract_Reference_Point(bmp_robot_actual_picture, BA_act_pict_segmented);
 
                 
-                double ell = Direction_Extraction(BA_act_pict_segmented, w, h);
+                double angle = Direction_Extraction(BA_act_pict_segmented, w, h);
                 DateTime t1 = DateTime.Now;
                 TimeSpan tall = t1 - t0;
 
                 label1.Text = "elapsed time: " + tall.TotalMilliseconds.ToString();
                 bmp_robot_actual_picture = CreateBitmapFromBitArray(BA_act_pict_segmented, w, h);
-                if (ell < 1000) bmp_robot_actual_picture = Draw_Angle_Lockbits(bmp_robot_actual_picture, ell);
+                if (angle < 1000) bmp_robot_actual_picture = Draw_Angle_Lockbits(bmp_robot_actual_picture, angle);
                 pictureBoxP.Image = bmp_robot_actual_picture;
             }
             // output: memory bitmap
@@ -844,25 +844,25 @@ namespace Robo_Vis
                     {
                         if (a_pix == left_pix)
                         {
-                            int left_label = a_label[x, y - 1];
-                            int right_label = a_label[x - 1, y];
-                            if (left_label != right_label)
+                            int top_label = a_label[x, y - 1];
+                            int left_label = a_label[x - 1, y];
+                            if (top_label != left_label)
                             {
                                 // Two differently labelled regions with the same value touch here,
                                 // so each label records the other as equivalent. The pairs are
                                 // merged into full groups after the scan.
-                                if (!label_equality[left_label].Contains(right_label))
+                                if (!label_equality[top_label].Contains(left_label))
                                 {
-                                    label_equality[left_label].Add(right_label);
+                                    label_equality[top_label].Add(left_label);
                                 }
-                                if (!label_equality[right_label].Contains(left_label))
+                                if (!label_equality[left_label].Contains(top_label))
                                 {
-                                    label_equality[right_label].Add(left_label);
+                                    label_equality[left_label].Add(top_label);
                                 }
                             }
                             // The smaller label is kept so that, after sorting, the first entry of
                             // each equivalence list is its representative.
-                            int min_label = Math.Min(right_label, left_label);
+                            int min_label = Math.Min(left_label, top_label);
                             a_label[x, y] = min_label;
                             list1[min_label].Members.Add(new Point(x, y));
                         }
@@ -1345,7 +1345,7 @@ namespace Robo_Vis
             double powerI = 3;
             double denou_stor = 0;
             int dt, ib, jb, bindex;
-            int absoUl;
+            int abs_dt;
             for (int j = 0; j < height; j++)
             {
                 for (int i = 0; i < RangleT.Length; i++)
@@ -1356,8 +1356,8 @@ namespace Robo_Vis
                         // band skip the row. For example, at pi/4 and j = 10 the sample is 10
                         // pixels right of the centre.
                         dt = (int)Math.Round((j * Math.Tan(RangleT[i])));
-                        absoUl = Math.Abs(dt);
-                        if (absoUl < (width / 2))
+                        abs_dt = Math.Abs(dt);
+                        if (abs_dt < (width / 2))
                         {
                             ib = width / 2 + dt;
                             jb = height - 1 - j;
