@@ -1475,7 +1475,7 @@ namespace Robo_Vis
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void butt_initialize_Click(object sender, EventArgs e)
         {
             Initialize_Robot_Vision();
         }
@@ -1536,7 +1536,7 @@ namespace Robo_Vis
 
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             if (pictureBoxL.Image != null && System.IO.File.Exists(path + next_picture_name))
             {

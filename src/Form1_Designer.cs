@@ -155,7 +155,7 @@ namespace Robo_Vis
             this.button1.TabIndex = 2;
             this.button1.Text = "Next Image";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // butt_initialize
             // 
@@ -165,7 +165,7 @@ namespace Robo_Vis
             this.butt_initialize.TabIndex = 0;
             this.butt_initialize.Text = "Initialize";
             this.butt_initialize.UseVisualStyleBackColor = true;
-            this.butt_initialize.Click += new System.EventHandler(this.button1_Click);
+            this.butt_initialize.Click += new System.EventHandler(this.butt_initialize_Click);
             // 
             // splitContainer1
             // 
