@@ -1300,7 +1300,7 @@ namespace Robo_Vis
                 // slightly off the centre column. Once the offset reaches half the width the loop
                 // stops, so steep angles draw only a short segment.
                 delta = (int)((y - height - 5) * Math.Tan(angle));
-                if (Math.Abs(delta) >= width / 2){ delta = (int)(Math.Round(width / 2.00));break; }
+                if (Math.Abs(delta) >= middle){ delta = (int)(Math.Round(width / 2.00));break; }
                 scan0 -= (delta * 3);
                 //draw red   x x 
                 *scan0 = 0;
